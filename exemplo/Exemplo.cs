@@ -57,14 +57,14 @@ public static class Exemplo
     // Taps the on-screen button whose handler is the public method of that name of a script in the scene.
     static void Botao(string nome)
     {
-        var alvo = Engine.Objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<MonoBehaviour>())
-            .FirstOrDefault(b => b.GetType().GetMethod(nome, Type.EmptyTypes) != null);
-        if (alvo == null)
+        var (alvo, metodo) = Engine.Objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<MonoBehaviour>())
+            .Select(b => (b, b.GetType().GetMethod(nome, Type.EmptyTypes))).FirstOrDefault(x => x.Item2 != null);
+        if (metodo == null)
         {
             Console.WriteLine("nenhum botão " + nome + " nesta cena");
             return;
         }
-        alvo.GetType().GetMethod(nome, Type.EmptyTypes).Invoke(alvo, null);
+        metodo.Invoke(alvo, null);
         Quadros(2);
     }
 
@@ -80,7 +80,8 @@ public static class Exemplo
                 var som = o.GetComponent<AudioSource>();
                 if (som != null && som.playing && !som.paused) tela += " (som)";
             }
-            if (o.GetComponent<Text>()?.enabled == true) tela += " | \"" + o.GetComponent<Text>().text + "\"";
+            var texto = o.GetComponent<Text>();
+            if (texto?.enabled == true) tela += " | \"" + texto.text + "\"";
         }
         return tela;
     }
