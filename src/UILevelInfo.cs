@@ -59,6 +59,8 @@ public class UILevelInfo : MonoBehaviour
 
     public void SairMenuInicial()
     {
+        pause = false;
+        Time.timeScale = 1.0f;
         SceneManager.LoadScene("Main");
     }
 }

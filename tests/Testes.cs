@@ -166,9 +166,11 @@ public class Testes
         Assert.Equal(1, Time.timeScale);
         Assert.Null(Achar("painelPause"));
         Assert.False(onda.GetComponent<AudioSource>().paused);
+        ui.AtivarPause();
         ui.SairMenuInicial();
         Quadros(1);
         Assert.Equal("Main", Engine.SceneName);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
