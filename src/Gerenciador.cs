@@ -119,7 +119,7 @@ public class Gerenciador : MonoBehaviour
             // final
 
             PlayerPrefs.SetInt("levelAtual", 0);
-            Instantiate(prefabGameOver, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+            Instantiate(prefabGameOver, Vector3.zero, Quaternion.identity);
             
         }else{
 

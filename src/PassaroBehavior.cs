@@ -78,7 +78,7 @@ public class PassaroBehavior : MonoBehaviour
         // game-over screen then returns to the menu.
         if (Vector3.Distance(this.gameObject.transform.position, posicaoFinal.transform.position) <= 3.0f)
         {
-            Instantiate(prefabGameOver, new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
+            Instantiate(prefabGameOver, Vector3.zero, Quaternion.identity);
             Destroy(this.gameObject);
 
         }
