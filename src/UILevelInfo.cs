@@ -46,14 +46,14 @@ public class UILevelInfo : MonoBehaviour
     public void AtivarPause()
     {
         pause = true;
-        painelPause.gameObject.SetActive(true);
+        painelPause.SetActive(true);
         gerenciador.GetComponent<Gerenciador>().pausado = true;
     }
 
     public void DesativarPause()
     {
         pause = false;
-        painelPause.gameObject.SetActive(false);
+        painelPause.SetActive(false);
         gerenciador.GetComponent<Gerenciador>().pausado = false;
     }
 
