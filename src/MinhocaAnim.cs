@@ -5,20 +5,20 @@ using UnityEngine;
 /// </summary>
 public class MinhocaAnim : MonoBehaviour
 {
-    private Minhoca m;
+    private Minhoca minhoca;
     private Animator anim;
 
     // Start is called before the first frame update
     void Start()
     {
-        m =  this.GetComponent<Minhoca>();
+        minhoca =  this.GetComponent<Minhoca>();
         anim = this.GetComponent<Animator>();
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (m.estadoMovimentacao == true)
+        if (minhoca.estadoMovimentacao == true)
         {
             anim.SetBool("up",true);
         }else{

@@ -2,18 +2,18 @@ using UnityEngine;
 using UnityEngine.UI;
 public class Texto : MonoBehaviour
 {
-    private Text tx;
+    private Text texto;
 
     // Start is called before the first frame update
     void Start()
     {
-        tx = GetComponent<Text> ();
+        texto = GetComponent<Text> ();
     }
 
     // Update is called once per frame
     void Update()
     {
         // Shows live X tilt each frame, useful for checking accelerometer input.
-        tx.text = Input.acceleration.x.ToString ();
+        texto.text = Input.acceleration.x.ToString ();
     }
 }
